@@ -4,6 +4,7 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using vhCalendar;
 using vhDatePicker;
+using Calendar = vhCalendar.Calendar;
 
 namespace vhDatePickerHarness
 {
