@@ -14,7 +14,7 @@ namespace vhDatePicker
     /// </summary>
     public enum DateFormatType
     {
-        MMMM_dddd_yyyy,
+        MMMM_dd_yyyy,
         MMM_dd_yyyy,
         M_dd_yyyy,
         M_d_yyyy,

@@ -57,7 +57,7 @@ namespace vhDatePickerHarness
             
             this.cbDateTheme.SelectedIndex = 0;
 
-            this.cbDateFormat.Items.Add("MMMM dddd yyyy"); //0
+            this.cbDateFormat.Items.Add("MMMM dd yyyy");   //0
             this.cbDateFormat.Items.Add("MMM dd yyyy");    //1
             this.cbDateFormat.Items.Add("M dd yyyy");      //2
             this.cbDateFormat.Items.Add("M d yyyy");       //3
@@ -311,8 +311,8 @@ namespace vhDatePickerHarness
                     Dpk.DateFormat = DateFormatType.MMM_dd_yyyy;
                     break;
 
-                case "MMMM dddd yyyy":
-                    Dpk.DateFormat = DateFormatType.MMMM_dddd_yyyy;
+                case "MMMM dd yyyy":
+                    Dpk.DateFormat = DateFormatType.MMMM_dd_yyyy;
                     break;
 
                 case "yy MM dd":
