@@ -383,9 +383,9 @@ namespace vhDatePickerHarness
         {
             if (e.Data.GetDataPresent("DateTime"))
             {
-                DateTime dtt = (DateTime)e.Data.GetData("DateTime");
-                ListBox dropItem = (sender as ListBox);
-                dropItem.Items.Add(dtt);
+                DateTime date = (DateTime)e.Data.GetData("DateTime");
+                ListBox listBox = sender as ListBox;
+                listBox.Items.Add(date);
             }
         }
 
